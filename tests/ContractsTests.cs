@@ -139,8 +139,10 @@ namespace EvviRex.CommunityMarket.Core.Contracts.Tests
         [InlineData(10000, 100.0, 500.0, true)]
         [InlineData(5, 0.5, null, false)]
         [InlineData(5, 150.0, null, false)]
+        [InlineData(5, 100.5, null, false)]
         [InlineData(5, null, 0.0, false)]
         [InlineData(5, null, 501.0, false)]
+        [InlineData(5, null, 500.5, false)]
         public void DiscountRequestKeepsItsRanges(int timesUseable, double? percentageOff, double? totalOff, bool valid)
         {
             var request = new CreateDiscount.RequestModel_r1

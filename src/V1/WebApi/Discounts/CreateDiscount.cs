@@ -24,12 +24,12 @@ namespace EvviRex.CommunityMarket.Core.Contracts.V1.WebApi.Discounts
             /// Range validation passes a null value, so this may be left out, while a set value
             /// must lie in 1..100 inclusive; 0.5 or 150 fails.
             /// </summary>
-            [Range(1, 100)] public double? PercentageOff { get; set; }
+            [Range(1d, 100d)] public double? PercentageOff { get; set; }
 
             /// <summary>
             /// A null passes as above; a set amount must be 1 to 500 inclusive.
             /// </summary>
-            [Range(1, 500)] public decimal? TotalOff { get; set; }
+            [Range(1d, 500d)] public decimal? TotalOff { get; set; }
 
             public DateTime? OptionalValidFrom { get; set; }
             public DateTime? OptionalValidUntil { get; set; }
